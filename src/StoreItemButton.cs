@@ -62,7 +62,7 @@ public class StoreItemButton : MonoBehaviour
             case ItemType.BlueTrail:
                 if (!PlayerPrefs.HasKey("BlueTrail-Unlocked"))
                 {
-                    thisbutton.onClick.AddListener(SetBule_BuyListner);
+                    thisbutton.onClick.AddListener(SetBlue_BuyListner);
                 }
                 else
                 {
@@ -115,7 +115,7 @@ public class StoreItemButton : MonoBehaviour
         // from Update.
         ButtonText.text = "BUY";
     }
-    private void SetBule_BuyListner()
+    private void SetBlue_BuyListner()
     {
         ButtonText.text = "BUY";
         iapManager.Buy_Blue_Trail_Pack();
