@@ -79,7 +79,7 @@ public class StoreItemButton : MonoBehaviour
                 {
                     // Fruit items get no listener once unlocked, so clicking them afterwards does
                     // nothing; only the label changes.
-                    SetListner_Unlock_WaterMilltionTrail();
+                    SetListner_Unlock_WaterMillion();
                 }
                 break;
             case ItemType.Coconut:
@@ -166,7 +166,7 @@ public class StoreItemButton : MonoBehaviour
     }
 
     // For Fruit NInja life  Unlcoked
-    private void SetListner_Unlock_WaterMilltionTrail()
+    private void SetListner_Unlock_WaterMillion()
     {
 
         ButtonText.text = "Unlocked";
